@@ -83,6 +83,16 @@ public class LevelManager : MonoBehaviour {
     }
     void OnApplicationPause(bool status)
     {
+        // Leaving stores the time as text; a return a day or more later sets the gift, once.
+        if (status)
+        {
+            PlayerPrefs.SetString("PauseTime", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+        }
+        else if (PlayerPrefs.HasKey("PauseTime") && System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("PauseTime")) >= System.TimeSpan.FromDays(1))
+        {
+            PlayerPrefs.SetString("PauseTime", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            PlayerPrefs.SetString("NotifyGift", "OneDay");
+        }
         // Runs only when the app returns to the foreground. The two-second delay sets the gift
         // popup after resume.
         if(status==false)
@@ -239,10 +249,11 @@ public class LevelManager : MonoBehaviour {
             if (type=="bullets")
             {
 
-                // Below step 5 only, since step + 1 indexes the value and price tables.
+                // Below step 5 only, since step + 1 indexes the value table. The price quoted is the
+                // one charged, at the current step.
                 if(GetUpdateForBullets(index)<5)
                 {
-                upgradeText.text = "Do you want to increase Bullets: " + GunUpgrade[index].BulletsValue[PlayerPrefs.GetInt("Gun_" + index + "_Bullets") + 1].ToString() + " for " + gunsprice[index].Bullets[GetUpdateForBullets(index) + 1] + " Coins?";
+                upgradeText.text = "Do you want to increase Bullets: " + GunUpgrade[index].BulletsValue[PlayerPrefs.GetInt("Gun_" + index + "_Bullets") + 1].ToString() + " for " + gunsprice[index].Bullets[GetUpdateForBullets(index)] + " Coins?";
                 UpgradePopUp.SetActive(true);
                 temp = type;
                 }
@@ -251,7 +262,7 @@ public class LevelManager : MonoBehaviour {
             {
                 if(GetUpdateForClipSize(index)<5)
                 {
-                upgradeText.text = "Do you want to increase Clip Size: " + GunUpgrade[index].ClipSizeValue[PlayerPrefs.GetInt("Gun_" + index + "_ClipSize") + 1].ToString() + " for " + gunsprice[index].ClipSize[GetUpdateForClipSize(index) + 1] + " Coins?";
+                upgradeText.text = "Do you want to increase Clip Size: " + GunUpgrade[index].ClipSizeValue[PlayerPrefs.GetInt("Gun_" + index + "_ClipSize") + 1].ToString() + " for " + gunsprice[index].ClipSize[GetUpdateForClipSize(index)] + " Coins?";
                 UpgradePopUp.SetActive(true);
                 temp = type;
                 }
@@ -260,7 +271,7 @@ public class LevelManager : MonoBehaviour {
             {
                 if(GetUpdateForDamage(index)<5)
                 {
-                upgradeText.text = "Do you want to increase Damage: " + GunUpgrade[index].DamageValue[PlayerPrefs.GetInt("Gun_" + index + "_Damage") + 1].ToString() + " for " + gunsprice[index].Damage[GetUpdateForDamage(index) + 1] + " Coins?";
+                upgradeText.text = "Do you want to increase Damage: " + GunUpgrade[index].DamageValue[PlayerPrefs.GetInt("Gun_" + index + "_Damage") + 1].ToString() + " for " + gunsprice[index].Damage[GetUpdateForDamage(index)] + " Coins?";
                 UpgradePopUp.SetActive(true);
                 temp = type;
                 }
@@ -269,7 +280,7 @@ public class LevelManager : MonoBehaviour {
             {
                 if (GetUpdateForReloading(index) < 5)
                 {
-                    upgradeText.text = "Do you want to reduce Reloading Speed: " + GunUpgrade[index].ReloadingSpeedValue[PlayerPrefs.GetInt("Gun_" + index + "_ReloadSpeed") + 1].ToString() + " for " + gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index) + 1] + " Coins?";
+                    upgradeText.text = "Do you want to reduce Reloading Speed: " + GunUpgrade[index].ReloadingSpeedValue[PlayerPrefs.GetInt("Gun_" + index + "_ReloadSpeed") + 1].ToString() + " for " + gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index)] + " Coins?";
                     UpgradePopUp.SetActive(true);
                     temp = type;
                 }
@@ -311,8 +322,7 @@ public class LevelManager : MonoBehaviour {
     public void SetUpdateForBullets()
     {
         ClickUp();
-        // The charge uses the price at the current step, while the popup quotes the price at step
-        // + 1, so the two tables must line up.
+        // The charge uses the price at the current step, the one the popup quotes.
         if (gunsprice[index].Bullets[GetUpdateForBullets(index)] <= PlayerPrefs.GetInt("TotalCoins"))
         {
             if(GetUpdateForBullets(index)<5)
