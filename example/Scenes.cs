@@ -13,8 +13,8 @@ public static class Scenes
 {
     public static readonly (string, Action)[] All = { ("Menu", Menu), ("GamePlay", GamePlay) };
 
-    /// <summary>A fresh launch of the game in the menu, up to its first frame.</summary>
-    public static void Launch()
+    /// <summary>A fresh launch of the game in the menu, up to its first frame unless told otherwise.</summary>
+    public static void Launch(bool firstFrame = true)
     {
         // A new process starts with the scripts' static fields at their defaults.
         foreach (var field in typeof(UIManager).Assembly.GetTypes()
@@ -24,7 +24,7 @@ public static class Scenes
             field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
         }
         UnityPlayer.Launch(All);
-        UnityPlayer.Frame();
+        if (firstFrame) UnityPlayer.Frame();
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true)
