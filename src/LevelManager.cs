@@ -551,10 +551,9 @@ public class LevelManager : MonoBehaviour {
     public int[] GrenadesCosts;
     public void GrenadesPurchase(int value)
     {
-        // The click sound plays only for the first grenade option; the others buy silently.
+        ClickUp();
         if (value == GrenadesValues[0])
         {
-            ClickUp();
             if (GrenadesCosts[0] <= PlayerPrefs.GetInt("TotalCoins"))
             {
                 PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - GrenadesCosts[0]);

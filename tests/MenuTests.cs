@@ -224,7 +224,8 @@ public class MenuTests : GameTest
     [Fact]
     public void GrenadePacksAddUp()
     {
-        Run("set TotalCoins 300", "LevelManager.GrenadesPurchase 5", "LevelManager.GrenadesPurchase 2");
+        Run("set TotalCoins 300", "LevelManager.GrenadesPurchase 2");
+        Assert.Contains("Sound: click", Run("LevelManager.GrenadesPurchase 5"));
         Assert.Equal(7, Pref("CurrentGrenade"));
         Assert.Equal(150, Pref("TotalCoins"));
         Run("LevelManager.GrenadesPurchase 10");
