@@ -80,7 +80,6 @@ namespace UnityEngine
         {
             var c = new T { gameObject = this };
             components.Add(c);
-            if (!UnityPlayer.building && c is MonoBehaviour b) UnityPlayer.Awaken(new List<MonoBehaviour> { b }, false);
             return c;
         }
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }

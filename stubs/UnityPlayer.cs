@@ -17,7 +17,6 @@ namespace UnityEngine
         static readonly List<Timer> timers = new List<Timer>();
         static (string name, Action build)[] scenes;
         static AsyncOperation loading;
-        internal static bool building;
         internal static int scene;
         public static bool quit { get; internal set; }
 
@@ -69,9 +68,7 @@ namespace UnityEngine
             scene = index;
             loading = null;
             int before = objects.Count;
-            building = true;
             scenes[index].build();
-            building = false;
             Awaken(objects.Skip(before).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList(), true);
             Debug.Log("Scene " + scenes[index].name + " loaded");
         }
