@@ -21,26 +21,20 @@ public class MenuTests : GameTest
     [Fact]
     public void NavigationShowsEachScreenAndShopTab()
     {
-        Run("UIManager.ButtonClick Play");
-        Assert.Equal("Shop Weapons", Visible(Screens));
-        Run("UIManager.ButtonClickStoreMenu Armour");
-        Assert.Equal("Shop Armour", Visible(Screens));
-        Run("UIManager.ButtonClickStoreMenu Medic");
-        Assert.Equal("Shop Medic", Visible(Screens));
-        Run("UIManager.ButtonClickStoreMenu Weapons");
-        Assert.Equal("Shop Weapons", Visible(Screens));
-        Run("UIManager.ButtonClickStoreMenu PlayLevelSelection");
-        Assert.Equal("LevelSelection", Visible(Screens));
-        Run("UIManager.BackButton LevelType");
-        Assert.Equal("Shop Armour", Visible(Screens));
-        Run("UIManager.BackButton Shop");
-        Assert.Equal("MainMenu", Visible(Screens));
-        Run("UIManager.ButtonClick Setting");
-        Assert.Equal("Settings", Visible(Screens));
-        Run("UIManager.BackButton Settings");
-        Assert.Equal("MainMenu", Visible(Screens));
-        Run("UIManager.ButtonClick Setting", "UIManager.ButtonClick SettingBack");
-        Assert.Equal("MainMenu", Visible(Screens));
+        // Each press, then the screens, pop-up and shop tab it leaves shown.
+        var steps = new[]
+        {
+            ("ButtonClick Play", "Shop Weapons"), ("ButtonClickStoreMenu Armour", "Shop Armour"),
+            ("ButtonClickStoreMenu Medic", "Shop Medic"), ("ButtonClickStoreMenu Weapons", "Shop Weapons"),
+            ("ButtonClickStoreMenu PlayLevelSelection", "LevelSelection"), ("BackButton LevelType", "Shop Armour"),
+            ("BackButton Shop", "MainMenu"), ("ButtonClick Setting", "Settings"), ("BackButton Settings", "MainMenu"),
+            ("ButtonClick Setting", "Settings"), ("ButtonClick SettingBack", "MainMenu"),
+        };
+        foreach (var (press, shown) in steps)
+        {
+            Run("UIManager." + press);
+            Assert.Equal(shown, Visible(Screens));
+        }
         Assert.Contains("Analytics: screen Store Menu", Run("UIManager.ButtonClick Store"));
         Assert.Equal("Shop Weapons", Visible(Screens));
         // BackFromVideo changes the state only.
