@@ -62,7 +62,7 @@ public class GoogleMobileAdsImplement : MonoBehaviour
 	public void showUnityAdRewarded()
 		{ if(Advertisement.IsReady("rewardedVideo"))
 		{
-			Advertisement.Show("rewardedVideoZone", new ShowOptions
+			Advertisement.Show("rewardedVideo", new ShowOptions
 			{
 				
 				resultCallback = result =>

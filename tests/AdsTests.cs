@@ -37,7 +37,7 @@ public class AdsTests : GameTest
     [Fact]
     public void RewardedVideoPaysOnTheAwardPanel()
     {
-        Run("set TotalCoins 1200", "GoogleMobileAdsImplement.showUnityAdRewarded");
+        Assert.Contains("video shown in rewardedVideo\n", Run("set TotalCoins 1200", "GoogleMobileAdsImplement.showUnityAdRewarded"));
         Assert.Equal("Great! You have +500 Coins reward!", TextOf("CallBacks"));
         Assert.Equal(1700, Pref("TotalCoins"));
         Run("GoogleMobileAdsImplement.GetReward");
