@@ -94,8 +94,8 @@ public static class Scenes
         l.CurrentReloadingSpeed = Add<Text>("ReloadingText", m.Weapons);
         l.UpgradePopUp = Obj("UpgradePopUp", m.Weapons, false);
         l.upgradeText = Add<Text>("UpgradeText", l.UpgradePopUp);
-        // Upgrade steps 0 to 5: a gun's stats at each step, and the coins each step costs.
-        l.gunsprice = new[] { 100, 150, 200 }.Select(p => Steps(i => p * (i + 1)))
+        // Upgrade steps 0 to 5: a gun's stats at each step, and the coins it costs to reach each step.
+        l.gunsprice = new[] { 100, 150, 200 }.Select(p => Steps(i => p * i))
             .Select(s => new LevelManager.GunsPrice { Bullets = s, Damage = s, ClipSize = s, ReloadingSpeed = s }).ToArray();
         l.GunUpgrade = new[] { (60, 10f, 8, 2f), (90, 15f, 30, 2.5f), (40, 40f, 6, 3f) }
             .Select(g => new LevelManager.GunsUpgrades

@@ -249,11 +249,10 @@ public class LevelManager : MonoBehaviour {
             if (type=="bullets")
             {
 
-                // Below step 5 only, since step + 1 indexes the value table. The price quoted is the
-                // one charged, at the current step.
+                // Below step 5 only, since step + 1 indexes the value and price tables.
                 if(GetUpdateForBullets(index)<5)
                 {
-                upgradeText.text = "Do you want to increase Bullets: " + GunUpgrade[index].BulletsValue[PlayerPrefs.GetInt("Gun_" + index + "_Bullets") + 1].ToString() + " for " + gunsprice[index].Bullets[GetUpdateForBullets(index)] + " Coins?";
+                upgradeText.text = "Do you want to increase Bullets: " + GunUpgrade[index].BulletsValue[PlayerPrefs.GetInt("Gun_" + index + "_Bullets") + 1].ToString() + " for " + gunsprice[index].Bullets[GetUpdateForBullets(index) + 1] + " Coins?";
                 UpgradePopUp.SetActive(true);
                 temp = type;
                 }
@@ -262,7 +261,7 @@ public class LevelManager : MonoBehaviour {
             {
                 if(GetUpdateForClipSize(index)<5)
                 {
-                upgradeText.text = "Do you want to increase Clip Size: " + GunUpgrade[index].ClipSizeValue[PlayerPrefs.GetInt("Gun_" + index + "_ClipSize") + 1].ToString() + " for " + gunsprice[index].ClipSize[GetUpdateForClipSize(index)] + " Coins?";
+                upgradeText.text = "Do you want to increase Clip Size: " + GunUpgrade[index].ClipSizeValue[PlayerPrefs.GetInt("Gun_" + index + "_ClipSize") + 1].ToString() + " for " + gunsprice[index].ClipSize[GetUpdateForClipSize(index) + 1] + " Coins?";
                 UpgradePopUp.SetActive(true);
                 temp = type;
                 }
@@ -271,7 +270,7 @@ public class LevelManager : MonoBehaviour {
             {
                 if(GetUpdateForDamage(index)<5)
                 {
-                upgradeText.text = "Do you want to increase Damage: " + GunUpgrade[index].DamageValue[PlayerPrefs.GetInt("Gun_" + index + "_Damage") + 1].ToString() + " for " + gunsprice[index].Damage[GetUpdateForDamage(index)] + " Coins?";
+                upgradeText.text = "Do you want to increase Damage: " + GunUpgrade[index].DamageValue[PlayerPrefs.GetInt("Gun_" + index + "_Damage") + 1].ToString() + " for " + gunsprice[index].Damage[GetUpdateForDamage(index) + 1] + " Coins?";
                 UpgradePopUp.SetActive(true);
                 temp = type;
                 }
@@ -280,7 +279,7 @@ public class LevelManager : MonoBehaviour {
             {
                 if (GetUpdateForReloading(index) < 5)
                 {
-                    upgradeText.text = "Do you want to reduce Reloading Speed: " + GunUpgrade[index].ReloadingSpeedValue[PlayerPrefs.GetInt("Gun_" + index + "_ReloadSpeed") + 1].ToString() + " for " + gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index)] + " Coins?";
+                    upgradeText.text = "Do you want to reduce Reloading Speed: " + GunUpgrade[index].ReloadingSpeedValue[PlayerPrefs.GetInt("Gun_" + index + "_ReloadSpeed") + 1].ToString() + " for " + gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index) + 1] + " Coins?";
                     UpgradePopUp.SetActive(true);
                     temp = type;
                 }
@@ -322,12 +321,12 @@ public class LevelManager : MonoBehaviour {
     public void SetUpdateForBullets()
     {
         ClickUp();
-        // The charge uses the price at the current step, the one the popup quotes.
-        if (gunsprice[index].Bullets[GetUpdateForBullets(index)] <= PlayerPrefs.GetInt("TotalCoins"))
+        // The charge uses the price at step + 1, the one the popup quotes.
+        if (gunsprice[index].Bullets[GetUpdateForBullets(index) + 1] <= PlayerPrefs.GetInt("TotalCoins"))
         {
             if(GetUpdateForBullets(index)<5)
             {
-            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].Bullets[GetUpdateForBullets(index)]);
+            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].Bullets[GetUpdateForBullets(index) + 1]);
             // The step count and the coin deduction happen together before the sliders refresh.
             PlayerPrefs.SetInt("Gun_" + index + "_Bullets", GetUpdateForBullets(index) + 1);
 
@@ -342,11 +341,11 @@ public class LevelManager : MonoBehaviour {
     }
     public void SetUpdateForDamage()
     {ClickUp();
-        if (gunsprice[index].Damage[GetUpdateForDamage(index)] <= PlayerPrefs.GetInt("TotalCoins"))
+        if (gunsprice[index].Damage[GetUpdateForDamage(index) + 1] <= PlayerPrefs.GetInt("TotalCoins"))
         {
             if(GetUpdateForDamage(index)<5)
             { 
-                PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].Damage[GetUpdateForDamage(index)]);
+                PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].Damage[GetUpdateForDamage(index) + 1]);
                 PlayerPrefs.SetInt("Gun_" + index + "_Damage", GetUpdateForDamage(index) + 1);
                 UpdateSlider(index);
             }
@@ -357,11 +356,11 @@ public class LevelManager : MonoBehaviour {
     }
     public void SetUpdateForClipSize()
     {ClickUp();
-        if (gunsprice[index].ClipSize[GetUpdateForClipSize(index)] <= PlayerPrefs.GetInt("TotalCoins"))
+        if (gunsprice[index].ClipSize[GetUpdateForClipSize(index) + 1] <= PlayerPrefs.GetInt("TotalCoins"))
         {
             if(GetUpdateForClipSize(index)<5)
             {
-            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].ClipSize[GetUpdateForClipSize(index)]);
+            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].ClipSize[GetUpdateForClipSize(index) + 1]);
             PlayerPrefs.SetInt("Gun_" + index + "_ClipSize", GetUpdateForClipSize(index) + 1);
             UpdateSlider(index);
             }
@@ -373,11 +372,11 @@ public class LevelManager : MonoBehaviour {
     }
     public void SetUpdateForReloading()
     {ClickUp();
-        if (gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index)] <= PlayerPrefs.GetInt("TotalCoins"))
+        if (gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index) + 1] <= PlayerPrefs.GetInt("TotalCoins"))
         {
             if(GetUpdateForReloading(index)<5)
             {
-            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index)]);
+            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index) + 1]);
             PlayerPrefs.SetInt("Gun_" + index + "_ReloadSpeed", GetUpdateForReloading(index) + 1);
             UpdateSlider(index);
             }
