@@ -72,12 +72,12 @@ public class LevelManager : MonoBehaviour {
     public GameObject GiftPopUp;
     public void AcceptGift()
     {
-        // The gift is only given while "NotifyGift" reads "OneDay". It is cleared only when the
-        // popup is closed, so calling this again first grants another 500 coins.
+        // The gift is only given while "NotifyGift" reads "OneDay", and it is cleared once given.
         if (PlayerPrefs.GetString("NotifyGift") == "OneDay")
         {
             GiftRecover.text = "Welcome Back!\n You got +500 Coins!";
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 500);
+            PlayerPrefs.SetString("NotifyGift", "NO");
             GiftPopUp.SetActive(true);
         }
     }
