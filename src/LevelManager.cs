@@ -106,7 +106,7 @@ public class LevelManager : MonoBehaviour {
         PlayerPrefs.SetString("NotifyGift", "NO");
         GiftPopUp.SetActive(false);
     } 
-    private string temp;
+    private string offeredUpgrade;
     public GameObject UpgradePopUp;
 
 	// Use this for initialization
@@ -212,29 +212,29 @@ public class LevelManager : MonoBehaviour {
 
 
     }
-    public void UpdateMyGunBullets(int Gun)
+    public void UpdateMyGunBullets(int Step)
     {
-        // The argument is an upgrade step, not a gun; the gun comes from index.
-        PlayerPrefs.SetInt("Bullets", GunUpgrade[index].BulletsValue[Gun]);
+        // The gun comes from index.
+        PlayerPrefs.SetInt("Bullets", GunUpgrade[index].BulletsValue[Step]);
         CurrentBullet.text = PlayerPrefs.GetInt("Bullets").ToString();
         print(PlayerPrefs.GetInt("Bullets"));
     }
-    public void UpdateMyGunReloadSpeed(int Gun)
+    public void UpdateMyGunReloadSpeed(int Step)
     {
-        PlayerPrefs.SetFloat("ReloadSpeed", GunUpgrade[index].ReloadingSpeedValue[Gun]);
+        PlayerPrefs.SetFloat("ReloadSpeed", GunUpgrade[index].ReloadingSpeedValue[Step]);
         print(PlayerPrefs.GetFloat("ReloadSpeed"));
         // Format "00.0" pads the value, so 1.5 shows as "01.5 s".
         CurrentReloadingSpeed.text = PlayerPrefs.GetFloat("ReloadSpeed").ToString("00.0") + " s";
     }
-    public void UpdateMyGunBulletDamage(int Gun)
+    public void UpdateMyGunBulletDamage(int Step)
     {
-        PlayerPrefs.SetFloat("BulletDamage", GunUpgrade[index].DamageValue[Gun]);
+        PlayerPrefs.SetFloat("BulletDamage", GunUpgrade[index].DamageValue[Step]);
         print(PlayerPrefs.GetFloat("BulletDamage"));
         CurrentDamage.text = PlayerPrefs.GetFloat("BulletDamage").ToString();
     }
-    public void UpdateMyGunClipSize(int Gun)
+    public void UpdateMyGunClipSize(int Step)
     {
-        PlayerPrefs.SetInt("ClipSize", GunUpgrade[index].ClipSizeValue[Gun]);
+        PlayerPrefs.SetInt("ClipSize", GunUpgrade[index].ClipSizeValue[Step]);
         print(PlayerPrefs.GetInt("ClipSize"));
         CurrentClipSize.text = PlayerPrefs.GetInt("ClipSize").ToString();
     }
@@ -254,7 +254,7 @@ public class LevelManager : MonoBehaviour {
                 {
                 upgradeText.text = "Do you want to increase Bullets: " + GunUpgrade[index].BulletsValue[PlayerPrefs.GetInt("Gun_" + index + "_Bullets") + 1].ToString() + " for " + gunsprice[index].Bullets[GetUpdateForBullets(index) + 1] + " Coins?";
                 UpgradePopUp.SetActive(true);
-                temp = type;
+                offeredUpgrade = type;
                 }
             }
            else if (type=="clip")
@@ -263,7 +263,7 @@ public class LevelManager : MonoBehaviour {
                 {
                 upgradeText.text = "Do you want to increase Clip Size: " + GunUpgrade[index].ClipSizeValue[PlayerPrefs.GetInt("Gun_" + index + "_ClipSize") + 1].ToString() + " for " + gunsprice[index].ClipSize[GetUpdateForClipSize(index) + 1] + " Coins?";
                 UpgradePopUp.SetActive(true);
-                temp = type;
+                offeredUpgrade = type;
                 }
             }
              else if (type=="damage")
@@ -272,7 +272,7 @@ public class LevelManager : MonoBehaviour {
                 {
                 upgradeText.text = "Do you want to increase Damage: " + GunUpgrade[index].DamageValue[PlayerPrefs.GetInt("Gun_" + index + "_Damage") + 1].ToString() + " for " + gunsprice[index].Damage[GetUpdateForDamage(index) + 1] + " Coins?";
                 UpgradePopUp.SetActive(true);
-                temp = type;
+                offeredUpgrade = type;
                 }
             }
             else if (type=="speed")
@@ -281,30 +281,30 @@ public class LevelManager : MonoBehaviour {
                 {
                     upgradeText.text = "Do you want to reduce Reloading Speed: " + GunUpgrade[index].ReloadingSpeedValue[PlayerPrefs.GetInt("Gun_" + index + "_ReloadSpeed") + 1].ToString() + " for " + gunsprice[index].ReloadingSpeed[GetUpdateForReloading(index) + 1] + " Coins?";
                     UpgradePopUp.SetActive(true);
-                    temp = type;
+                    offeredUpgrade = type;
                 }
             }
         }
 
-        // temp keeps the last offered stat, so "yes" acts on whatever was opened most recently.
+        // "yes" acts on offeredUpgrade, the stat offered most recently.
         if (type == "yes")
         {
-            if (temp == "bullets")
+            if (offeredUpgrade == "bullets")
             {
                 SetUpdateForBullets();
                 UpgradePopUp.SetActive(false);
             }
-            else if (temp == "clip")
+            else if (offeredUpgrade == "clip")
             {
                 SetUpdateForClipSize();
                 UpgradePopUp.SetActive(false);
             }
-            else if (temp == "damage")
+            else if (offeredUpgrade == "damage")
             {
                 SetUpdateForDamage();
                 UpgradePopUp.SetActive(false);
             }
-            else if (temp == "speed")
+            else if (offeredUpgrade == "speed")
             {
                 SetUpdateForReloading();
                 UpgradePopUp.SetActive(false);
