@@ -132,7 +132,7 @@ public class GameUI : MonoBehaviour {
                 this.GameOver.SetActive(true);
                 show(false);
 
-                UpdateCoins(Mathf.RoundToInt(EarnedCoins));
+                UpdateCoins(EarnedCoins);
 
                 ClickUp(playerDeadSound);
                 Analytics.LogScreen("Level Failed");

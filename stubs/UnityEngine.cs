@@ -176,11 +176,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public static class Mathf
-    {
-        public static int RoundToInt(float f) { return (int)Math.Round(f); }
-    }
-
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
