@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 19: GoogleMobileAdsImplement, over the stand-in ad services.</summary>
+/// <summary>GoogleMobileAdsImplement, over the stand-in ad services.</summary>
 public class AdsTests : GameTest
 {
     [Fact]

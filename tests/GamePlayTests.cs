@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20 to 26: the GamePlay scene, GameUI, LevelProgression and GameNotifications.</summary>
+/// <summary>the GamePlay scene, GameUI, LevelProgression and GameNotifications.</summary>
 public class GamePlayTests : GameTest
 {
     [Fact]
