@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>the GamePlay scene, GameUI, LevelProgression and GameNotifications.</summary>
+/// <summary>The GamePlay scene, GameUI, LevelProgression and GameNotifications.</summary>
 public class GamePlayTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>the menu scene, UIManager and LevelManager.</summary>
+/// <summary>The menu scene, UIManager and LevelManager.</summary>
 public class MenuTests : GameTest
 {
     static readonly string[] Screens = { "MainMenu", "Shop", "Armour", "Weapons", "Medic", "LevelSelection", "Settings", "Exit", "WatchVideo" };
